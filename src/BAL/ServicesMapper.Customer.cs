@@ -1,0 +1,76 @@
+using System.Linq;
+using MOW.BAL.ServiceClass;
+using static MOW.BAL.DataAccess;
+
+namespace MOW.BAL
+{
+    public partial class ServicesMapper
+    {
+        private const string CustomerColumns = "FirstName,LastName,Email,CellNumber,Address,City,StateID,ZipCode";
+        private const string CustomerSearch = " FROM Customer WHERE FirstName LIKE @p0 OR LastName LIKE @p0 OR Email LIKE @p0 OR CellNumber LIKE @p0 ORDER BY LastName, FirstName";
+
+        public RegistrationResponse Registration(RegistrationRequest request)
+        {
+            if (string.IsNullOrEmpty(request.Email) || string.IsNullOrEmpty(request.Password))
+            {
+                return new RegistrationResponse { Message = "Email and password are required" };
+            }
+            if (IsCustomerDuplicateEmail(request.Email))
+            {
+                return new RegistrationResponse { Message = "Email already registered" };
+            }
+            return new RegistrationResponse { IsSuccess = true, Message = "Registered", CustomerID = Save("Customer", 0, request, CustomerColumns, "Password", Hash(request.Password)) };
+        }
+
+        public CustomerResponse SaveCustomer(CustomerRequest customer)
+        {
+            return GetCustomerByID(Save("Customer", customer.CustomerID, customer, CustomerColumns));
+        }
+
+        public CustomerResponse GetCustomerByID(long customerID)
+        {
+            return ByID<CustomerResponse>("Customer", customerID);
+        }
+
+        public ListCustomerResponse GetAllCustomer()
+        {
+            return new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT * FROM Customer ORDER BY LastName, FirstName") };
+        }
+
+        public bool IsCustomerBlackListed(long customerID)
+        {
+            return Scalar<bool>("SELECT IsBlackListed FROM Customer WHERE CustomerID = @p0", customerID);
+        }
+
+        public bool IsDuplicateCustomerName(DuplicateFirstNameLastNameRequest request)
+        {
+            return Scalar<long>("SELECT COUNT(*) FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1)", request.FirstName, request.LastName) > 0;
+        }
+
+        public ChangePasswordResponse ChangePassword(ChangePasswordRequest request)
+        {
+            return Result<ChangePasswordResponse>(ChangePassword("Customer", request.CustomerID, request.OldPassword, request.NewPassword), "Password changed", "Old password is incorrect");
+        }
+
+        public ForgetPasswordResponse GetCustomerByEmail(string email)
+        {
+            return Result<ForgetPasswordResponse>(ResetPassword("Customer", email), "A new password has been mailed", "Email not found");
+        }
+
+        public ForgetEmailResponse GetEmailByCustomerName(ForgetEmailRequest request)
+        {
+            var email = Scalar<string>("SELECT Email FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1) AND CellNumber = @p2", request.FirstName, request.LastName, request.CellNumber);
+            return new ForgetEmailResponse { IsSuccess = email != null, Email = email, Message = email == null ? "Customer not found" : null };
+        }
+
+        public ListCustomerResponse GetAllCustomerBySearch(string searchText)
+        {
+            return new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT *" + CustomerSearch, "%" + searchText + "%") };
+        }
+
+        public ListCustomerFullNameAndIDResponse GetAllCustomerShortDetailBySearch(string searchText)
+        {
+            return new ListCustomerFullNameAndIDResponse { Customers = Query<CustomerFullNameAndIDResponse>("SELECT CustomerID, FirstName || ' ' || LastName AS FullName" + CustomerSearch, "%" + searchText + "%") };
+        }
+    }
+}
