@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Web.Script.Serialization;
 using Mow.MappingServices;
 using Mow.Stubs;
@@ -46,7 +47,7 @@ INSERT INTO TrainingVideo VALUES (1, 2, 'scooter.mp4', 'Scooter training');");
                 }
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
                 var answer = client.UploadString("http://127.0.0.1:8080/" + operation, new JavaScriptSerializer().Serialize(body ?? new { }));
-                return answer == "" ? null : new JavaScriptSerializer().DeserializeObject(answer);
+                return answer == "" ? null : new JavaScriptSerializer().DeserializeObject(Regex.Replace(answer, @"(\d)[+-]\d{4}\)", "$1)"));
             }
         }
 
