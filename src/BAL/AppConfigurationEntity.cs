@@ -5,9 +5,6 @@ namespace MOW.BAL
 {
     public class AppConfigurationEntity
     {
-        public AppConfigurationMapper GetAppConfiguration()
-        {
-            return new AppConfigurationMapper { Configurations = Query<MOWSettingResponse>("SELECT Name, Value FROM AppConfiguration") };
-        }
+        public AppConfigurationMapper GetAppConfiguration() => new AppConfigurationMapper { Configurations = Query<MOWSettingResponse>("SELECT * FROM AppConfiguration") };
     }
 }

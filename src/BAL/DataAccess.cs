@@ -32,25 +32,13 @@ namespace MOW.BAL
             });
         }
 
-        public static T Scalar<T>(string sql, params object[] args)
-        {
-            return (T)Convert(Run(sql, args, command => command.ExecuteScalar()), typeof(T));
-        }
+        public static T Scalar<T>(string sql, params object[] args) => (T)Convert(Run(sql, args, command => command.ExecuteScalar()), typeof(T));
 
-        public static int Execute(string sql, params object[] args)
-        {
-            return Run(sql, args, command => command.ExecuteNonQuery());
-        }
+        public static int Execute(string sql, params object[] args) => Run(sql, args, command => command.ExecuteNonQuery());
 
-        public static long Insert(string sql, params object[] args)
-        {
-            return Scalar<long>(sql + "; SELECT last_insert_rowid()", args);
-        }
+        public static long Insert(string sql, params object[] args) => Scalar<long>(sql + "; SELECT last_insert_rowid()", args);
 
-        public static void EnsureSchema()
-        {
-            Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
-        }
+        public static void EnsureSchema() => Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
 
         private static TResult Run<TResult>(string sql, object[] args, Func<SqliteCommand, TResult> work)
         {

@@ -7,7 +7,7 @@ namespace MOW.BAL
     {
         public FCMTokenMapper AddUpdateToken(FCMTokenMapper token)
         {
-            Execute("INSERT OR REPLACE INTO FCMToken (CustomerID, Token, DeviceType) VALUES (@p0, @p1, @p2)", token.CustomerID, token.Token, token.DeviceType);
+            Execute("INSERT OR REPLACE INTO FCMToken VALUES (@p0, @p1, @p2)", token.CustomerID, token.Token, token.DeviceType);
             return token;
         }
     }

@@ -6,14 +6,8 @@ namespace MOW.BAL
 {
     public class MOWSettingMapper
     {
-        public MOWSettingResponse GetMOWSettingValueByName(string name)
-        {
-            return Query<MOWSettingResponse>("SELECT Name, Value FROM MOWSetting WHERE Name = @p0", name).FirstOrDefault() ?? new MOWSettingResponse { Name = name };
-        }
+        public MOWSettingResponse GetMOWSettingValueByName(string name) => Query<MOWSettingResponse>("SELECT * FROM MOWSetting WHERE Name = @p0", name).FirstOrDefault() ?? new MOWSettingResponse { Name = name };
 
-        public DefineOperatorOccupant GetEntityDefination()
-        {
-            return new DefineOperatorOccupant { OperatorDefinition = GetMOWSettingValueByName("OperatorDefinition").Value, OccupantDefinition = GetMOWSettingValueByName("OccupantDefinition").Value };
-        }
+        public DefineOperatorOccupant GetEntityDefination() => new DefineOperatorOccupant { OperatorDefinition = GetMOWSettingValueByName("OperatorDefinition").Value, OccupantDefinition = GetMOWSettingValueByName("OccupantDefinition").Value };
     }
 }

@@ -17,30 +17,18 @@ namespace MOW.BAL
                 return new AuthenticationResponse { Message = "Invalid email or password" };
             }
             user.Token = Guid.NewGuid().ToString("N");
-            Execute("INSERT INTO AuthToken (Token, UserType, UserID, ExpiryDate) VALUES (@p0, @p1, @p2, @p3)", user.Token, userType, userType == "Customer" ? user.CustomerID : userType == "Company" ? user.CompanyID : user.ComporID, DateTime.Now.AddHours(24));
+            Execute("INSERT INTO AuthToken VALUES (@p0, @p1, @p2, @p3)", user.Token, userType, userType == "Customer" ? user.CustomerID : userType == "Company" ? user.CompanyID : user.ComporID, DateTime.Now.AddHours(24));
             user.IsSuccess = true;
             return user;
         }
 
-        private static AuthenticationResponse SignIn(string userType, string sql, LoginRequest request)
-        {
-            return SignIn(userType, Query<AuthenticationResponse>(sql + " WHERE lower(Email) = lower(@p0) AND Password = @p1", request.Email, Hash(request.Password)).FirstOrDefault());
-        }
+        private static AuthenticationResponse SignIn(string userType, string sql, LoginRequest request) => SignIn(userType, Query<AuthenticationResponse>(sql + " WHERE lower(Email) = lower(@p0) AND Password = @p1", request.Email, Hash(request.Password)).FirstOrDefault());
 
-        public AuthenticationResponse CustomerLogin(LoginRequest request)
-        {
-            return SignIn("Customer", CustomerSignIn, request);
-        }
+        public AuthenticationResponse CustomerLogin(LoginRequest request) => SignIn("Customer", CustomerSignIn, request);
 
-        public AuthenticationResponse CompanyLogin(LoginRequest request)
-        {
-            return SignIn("Company", "SELECT CompanyID, Name, Email FROM Company", request);
-        }
+        public AuthenticationResponse CompanyLogin(LoginRequest request) => SignIn("Company", "SELECT CompanyID, Name, Email FROM Company", request);
 
-        public AuthenticationResponse ComporLogin(LoginRequest request)
-        {
-            return SignIn("Compor", "SELECT ComporID, CompanyID, FirstName || ' ' || LastName AS Name, Email, CellNumber FROM Compor", request);
-        }
+        public AuthenticationResponse ComporLogin(LoginRequest request) => SignIn("Compor", "SELECT ComporID, CompanyID, FirstName || ' ' || LastName AS Name, Email, CellNumber FROM Compor", request);
 
         public AuthenticationResponse CustomerLogout()
         {
@@ -50,10 +38,7 @@ namespace MOW.BAL
             return Result<AuthenticationResponse>(isSuccess, "Logged out", "Invalid token");
         }
 
-        public void Expiretoken()
-        {
-            Execute("UPDATE AuthToken SET ExpiryDate = @p1 WHERE Token = @p0", Header("Token"), DateTime.Now);
-        }
+        public void Expiretoken() => Execute("UPDATE AuthToken SET ExpiryDate = @p1 WHERE Token = @p0", Header("Token"), DateTime.Now);
 
         public AuthenticationResponse GenerateOTP(string cellNumber)
         {
@@ -62,7 +47,7 @@ namespace MOW.BAL
                 return new AuthenticationResponse { Message = "Cell number is required" };
             }
             var code = new Random().Next(1000, 10000).ToString();
-            Execute("INSERT OR REPLACE INTO OTP (CellNumber, Code, ExpiryDate) VALUES (@p0, @p1, @p2)", cellNumber, code, DateTime.Now.AddMinutes(10));
+            Execute("INSERT OR REPLACE INTO OTP VALUES (@p0, @p1, @p2)", cellNumber, code, DateTime.Now.AddMinutes(10));
             return new AuthenticationResponse { IsSuccess = true, CellNumber = cellNumber, Message = SendSms(new ClickatellRequest { To = cellNumber, Content = "Your verification code is " + code }) };
         }
 
@@ -76,16 +61,9 @@ namespace MOW.BAL
             return customer == null ? new AuthenticationResponse { IsSuccess = true, CellNumber = validateOTP.CellNumber } : SignIn("Customer", customer);
         }
 
-        public AuthenticationResponse RetriveCellNumber(string email)
-        {
-            var customer = Query<AuthenticationResponse>("SELECT CustomerID, CellNumber FROM Customer WHERE lower(Email) = lower(@p0)", email).FirstOrDefault();
-            return customer == null ? new AuthenticationResponse { Message = "Email not found" } : new AuthenticationResponse { IsSuccess = true, CustomerID = customer.CustomerID, CellNumber = customer.CellNumber };
-        }
+        public AuthenticationResponse RetriveCellNumber(string email) => Query<AuthenticationResponse>("SELECT CustomerID, CellNumber, 1 AS IsSuccess FROM Customer WHERE lower(Email) = lower(@p0)", email).FirstOrDefault() ?? new AuthenticationResponse { Message = "Email not found" };
 
-        public bool IsCustomerDuplicateEmail(string email)
-        {
-            return Scalar<long>("SELECT COUNT(*) FROM Customer WHERE lower(Email) = lower(@p0)", email) > 0;
-        }
+        public bool IsCustomerDuplicateEmail(string email) => Scalar<long>("SELECT COUNT(*) FROM Customer WHERE lower(Email) = lower(@p0)", email) > 0;
 
         public AppVersionValidation AppVersionValidate()
         {

@@ -8,15 +8,9 @@ namespace MOW.BAL
 {
     public partial class ServicesMapper
     {
-        private static int RentalDays(DateTime startDate, DateTime endDate)
-        {
-            return Math.Max(1, (int)Math.Ceiling((endDate - startDate).TotalDays));
-        }
+        private static int RentalDays(DateTime startDate, DateTime endDate) => Math.Max(1, (int)Math.Ceiling((endDate - startDate).TotalDays));
 
-        private static List<BillingProfileResponse> BillingProfiles(long locationID, long deviceTypeID)
-        {
-            return Query<BillingProfileResponse>("SELECT *, Price AS TotalPrice FROM BillingProfile WHERE LocationID = @p0 AND DeviceTypeID = @p1 ORDER BY Days", locationID, deviceTypeID);
-        }
+        private static List<BillingProfileResponse> BillingProfiles(long locationID, long deviceTypeID) => Query<BillingProfileResponse>("SELECT *, Price AS TotalPrice FROM BillingProfile WHERE LocationID = @p0 AND DeviceTypeID = @p1 ORDER BY Days", locationID, deviceTypeID);
 
         public BillingProfileResponse GetRentalPrice(RentalPriceRequest request)
         {
@@ -29,15 +23,9 @@ namespace MOW.BAL
             return profile;
         }
 
-        public List<BillingProfileResponse> GetRentalPriceList(RentalPriceRequest request)
-        {
-            return BillingProfiles(request.LocationID, request.DeviceTypeID);
-        }
+        public List<BillingProfileResponse> GetRentalPriceList(RentalPriceRequest request) => BillingProfiles(request.LocationID, request.DeviceTypeID);
 
-        public ListRentalRates GetRentalRatesByDeviceID(RentalListRequest request)
-        {
-            return new ListRentalRates { Rates = BillingProfiles(request.LocationID, request.DeviceTypeID) };
-        }
+        public ListRentalRates GetRentalRatesByDeviceID(RentalListRequest request) => new ListRentalRates { Rates = BillingProfiles(request.LocationID, request.DeviceTypeID) };
 
         public BillingProfileResponse GetExtensionDayBillingProfileInfo(RentalPriceRequest request)
         {
@@ -49,15 +37,9 @@ namespace MOW.BAL
             return profile;
         }
 
-        public BillingProfileResponse GetBonusDayBillingProfileInfo(RentalPriceRequest request)
-        {
-            return GetBonusDayBillingProfileInfoList(request).LastOrDefault(p => p.Days <= request.Days);
-        }
+        public BillingProfileResponse GetBonusDayBillingProfileInfo(RentalPriceRequest request) => GetBonusDayBillingProfileInfoList(request).LastOrDefault(p => p.Days <= request.Days);
 
-        public List<BillingProfileResponse> GetBonusDayBillingProfileInfoList(RentalPriceRequest request)
-        {
-            return BillingProfiles(request.LocationID, request.DeviceTypeID).Where(p => p.BonusDays > 0).ToList();
-        }
+        public List<BillingProfileResponse> GetBonusDayBillingProfileInfoList(RentalPriceRequest request) => BillingProfiles(request.LocationID, request.DeviceTypeID).Where(p => p.BonusDays > 0).ToList();
 
         public EquipmentOrderModelRequest ApplyBonus(EquipmentOrderModelRequest model)
         {

@@ -22,55 +22,24 @@ namespace MOW.BAL
             return new RegistrationResponse { IsSuccess = true, Message = "Registered", CustomerID = Save("Customer", 0, request, CustomerColumns, "Password", Hash(request.Password)) };
         }
 
-        public CustomerResponse SaveCustomer(CustomerRequest customer)
-        {
-            return GetCustomerByID(Save("Customer", customer.CustomerID, customer, CustomerColumns));
-        }
+        public CustomerResponse SaveCustomer(CustomerRequest customer) => GetCustomerByID(Save("Customer", customer.CustomerID, customer, CustomerColumns));
 
-        public CustomerResponse GetCustomerByID(long customerID)
-        {
-            return ByID<CustomerResponse>("Customer", customerID);
-        }
+        public CustomerResponse GetCustomerByID(long customerID) => ByID<CustomerResponse>("Customer", customerID);
 
-        public ListCustomerResponse GetAllCustomer()
-        {
-            return new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT * FROM Customer ORDER BY LastName, FirstName") };
-        }
+        public ListCustomerResponse GetAllCustomer() => new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT * FROM Customer ORDER BY LastName, FirstName") };
 
-        public bool IsCustomerBlackListed(long customerID)
-        {
-            return Scalar<bool>("SELECT IsBlackListed FROM Customer WHERE CustomerID = @p0", customerID);
-        }
+        public bool IsCustomerBlackListed(long customerID) => Scalar<bool>("SELECT IsBlackListed FROM Customer WHERE CustomerID = @p0", customerID);
 
-        public bool IsDuplicateCustomerName(DuplicateFirstNameLastNameRequest request)
-        {
-            return Scalar<long>("SELECT COUNT(*) FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1)", request.FirstName, request.LastName) > 0;
-        }
+        public bool IsDuplicateCustomerName(DuplicateFirstNameLastNameRequest request) => Scalar<long>("SELECT COUNT(*) FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1)", request.FirstName, request.LastName) > 0;
 
-        public ChangePasswordResponse ChangePassword(ChangePasswordRequest request)
-        {
-            return Result<ChangePasswordResponse>(ChangePassword("Customer", request.CustomerID, request.OldPassword, request.NewPassword), "Password changed", "Old password is incorrect");
-        }
+        public ChangePasswordResponse ChangePassword(ChangePasswordRequest request) => Result<ChangePasswordResponse>(ChangePassword("Customer", request.CustomerID, request.OldPassword, request.NewPassword), "Password changed", "Old password is incorrect");
 
-        public ForgetPasswordResponse GetCustomerByEmail(string email)
-        {
-            return Result<ForgetPasswordResponse>(ResetPassword("Customer", email), "A new password has been mailed", "Email not found");
-        }
+        public ForgetPasswordResponse GetCustomerByEmail(string email) => Result<ForgetPasswordResponse>(ResetPassword("Customer", email), "A new password has been mailed", "Email not found");
 
-        public ForgetEmailResponse GetEmailByCustomerName(ForgetEmailRequest request)
-        {
-            var email = Scalar<string>("SELECT Email FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1) AND CellNumber = @p2", request.FirstName, request.LastName, request.CellNumber);
-            return new ForgetEmailResponse { IsSuccess = email != null, Email = email, Message = email == null ? "Customer not found" : null };
-        }
+        public ForgetEmailResponse GetEmailByCustomerName(ForgetEmailRequest request) => Query<ForgetEmailResponse>("SELECT Email, 1 AS IsSuccess FROM Customer WHERE lower(FirstName) = lower(@p0) AND lower(LastName) = lower(@p1) AND CellNumber = @p2", request.FirstName, request.LastName, request.CellNumber).FirstOrDefault() ?? new ForgetEmailResponse { Message = "Customer not found" };
 
-        public ListCustomerResponse GetAllCustomerBySearch(string searchText)
-        {
-            return new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT *" + CustomerSearch, "%" + searchText + "%") };
-        }
+        public ListCustomerResponse GetAllCustomerBySearch(string searchText) => new ListCustomerResponse { Customers = Query<CustomerResponse>("SELECT *" + CustomerSearch, "%" + searchText + "%") };
 
-        public ListCustomerFullNameAndIDResponse GetAllCustomerShortDetailBySearch(string searchText)
-        {
-            return new ListCustomerFullNameAndIDResponse { Customers = Query<CustomerFullNameAndIDResponse>("SELECT CustomerID, FirstName || ' ' || LastName AS FullName" + CustomerSearch, "%" + searchText + "%") };
-        }
+        public ListCustomerFullNameAndIDResponse GetAllCustomerShortDetailBySearch(string searchText) => new ListCustomerFullNameAndIDResponse { Customers = Query<CustomerFullNameAndIDResponse>("SELECT CustomerID, FirstName || ' ' || LastName AS FullName" + CustomerSearch, "%" + searchText + "%") };
     }
 }

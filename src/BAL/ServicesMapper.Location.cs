@@ -11,60 +11,27 @@ namespace MOW.BAL
         private const string LocationDevices = "SELECT d.* FROM DeviceType d JOIN LocationDeviceType l ON l.DeviceTypeID = d.DeviceTypeID WHERE l.LocationID = @p0";
         private const string LocationDeviceType = " FROM LocationDeviceType WHERE LocationID = @p0 AND DeviceTypeID = @p1";
 
-        public ListStateResponse GetAllState()
-        {
-            return new ListStateResponse { States = Query<StateResponse>("SELECT * FROM State") };
-        }
+        public ListStateResponse GetAllState() => new ListStateResponse { States = Query<StateResponse>("SELECT * FROM State") };
 
-        public ListLocationResponse GetAllDestiantion()
-        {
-            return new ListLocationResponse { Locations = Query<LocationResponse>("SELECT * FROM Location WHERE LocationType = 'Destination'") };
-        }
+        public ListLocationResponse GetAllDestiantion() => new ListLocationResponse { Locations = Query<LocationResponse>("SELECT * FROM Location WHERE LocationType = 'Destination'") };
 
-        public ListLocationResponse GetAllTypeDestiantion()
-        {
-            return new ListLocationResponse { Locations = Query<LocationResponse>("SELECT * FROM Location") };
-        }
+        public ListLocationResponse GetAllTypeDestiantion() => new ListLocationResponse { Locations = Query<LocationResponse>("SELECT * FROM Location") };
 
-        public LocationResponse GetLocationByID(int locationID)
-        {
-            return ByID<LocationResponse>("Location", locationID);
-        }
+        public LocationResponse GetLocationByID(int locationID) => ByID<LocationResponse>("Location", locationID);
 
-        public ListCustomerPickupLocationResponse GetCustomerPickupLocationByDestination(long destinationID, long deviceTypeID)
-        {
-            return new ListCustomerPickupLocationResponse { PickupLocations = Query<CustomerPickupLocationResponse>("SELECT p.* FROM PickupLocation p WHERE p.LocationID = @p0 AND EXISTS (SELECT 1 FROM PickupInstruction i WHERE i.PickupLocationID = p.PickupLocationID AND i.DeviceTypeID = @p1)", destinationID, deviceTypeID) };
-        }
+        public ListCustomerPickupLocationResponse GetCustomerPickupLocationByDestination(long destinationID, long deviceTypeID) => new ListCustomerPickupLocationResponse { PickupLocations = Query<CustomerPickupLocationResponse>("SELECT p.* FROM PickupLocation p WHERE p.LocationID = @p0 AND EXISTS (SELECT 1 FROM PickupInstruction i WHERE i.PickupLocationID = p.PickupLocationID AND i.DeviceTypeID = @p1)", destinationID, deviceTypeID) };
 
-        public ListRestricatedDeviceResponse GetDeviceByLocationID(int locationID)
-        {
-            return new ListRestricatedDeviceResponse { Devices = Query<RestricatedDeviceResponse>(LocationDevices, locationID) };
-        }
+        public ListRestricatedDeviceResponse GetDeviceByLocationID(int locationID) => new ListRestricatedDeviceResponse { Devices = Query<RestricatedDeviceResponse>(LocationDevices, locationID) };
 
-        public ListDeviceTypeResponse GetRestrictedDeviceDetailByLocationID(int locationID)
-        {
-            return new ListDeviceTypeResponse { DeviceTypes = Query<DeviceTypeResponse>(LocationDevices, locationID) };
-        }
+        public ListDeviceTypeResponse GetRestrictedDeviceDetailByLocationID(int locationID) => new ListDeviceTypeResponse { DeviceTypes = Query<DeviceTypeResponse>(LocationDevices, locationID) };
 
-        public DeviceTypeResponse GetDeviceTypeByID(long deviceTypeID)
-        {
-            return ByID<DeviceTypeResponse>("DeviceType", deviceTypeID);
-        }
+        public DeviceTypeResponse GetDeviceTypeByID(long deviceTypeID) => ByID<DeviceTypeResponse>("DeviceType", deviceTypeID);
 
-        public ListDeviceTypeResponse GetAllDeviceType()
-        {
-            return new ListDeviceTypeResponse { DeviceTypes = Query<DeviceTypeResponse>("SELECT * FROM DeviceType") };
-        }
+        public ListDeviceTypeResponse GetAllDeviceType() => new ListDeviceTypeResponse { DeviceTypes = Query<DeviceTypeResponse>("SELECT * FROM DeviceType") };
 
-        public ListDevicePropertyOptionResponse GetDevicePropertyOptionsBy(long devicePropertyID)
-        {
-            return new ListDevicePropertyOptionResponse { Options = Query<DevicePropertyOptionResponse>("SELECT * FROM DevicePropertyOption WHERE DevicePropertyID = @p0", devicePropertyID) };
-        }
+        public ListDevicePropertyOptionResponse GetDevicePropertyOptionsBy(long devicePropertyID) => new ListDevicePropertyOptionResponse { Options = Query<DevicePropertyOptionResponse>("SELECT * FROM DevicePropertyOption WHERE DevicePropertyID = @p0", devicePropertyID) };
 
-        public ListDevicePropertyOptionResponse GetDevicePropertyOptions()
-        {
-            return new ListDevicePropertyOptionResponse { Options = Query<DevicePropertyOptionResponse>("SELECT * FROM DevicePropertyOption") };
-        }
+        public ListDevicePropertyOptionResponse GetDevicePropertyOptions() => new ListDevicePropertyOptionResponse { Options = Query<DevicePropertyOptionResponse>("SELECT * FROM DevicePropertyOption") };
 
         private static bool IsOpen(LocationResponse location, DateTime time)
         {
@@ -82,10 +49,7 @@ namespace MOW.BAL
             return validateOrderTime;
         }
 
-        public List<ValidateOrderTime> ValidateOrderListTime(List<ValidateOrderTime> validateOrderListTime)
-        {
-            return validateOrderListTime.Select(ValidateOrderTime).ToList();
-        }
+        public List<ValidateOrderTime> ValidateOrderListTime(List<ValidateOrderTime> validateOrderListTime) => validateOrderListTime.Select(ValidateOrderTime).ToList();
 
         public SameDayReservationResponse GetSameDayReservationByDayDeviceIdAndLocationId(SameDayReservationRequest request)
         {
@@ -94,39 +58,18 @@ namespace MOW.BAL
             return new SameDayReservationResponse { CutOffTime = cutOffTime, IsAvailable = request.Day.Date > DateTime.Today || (isToday && (string.IsNullOrEmpty(cutOffTime) || string.CompareOrdinal(DateTime.Now.ToString("HH:mm"), cutOffTime) < 0)) };
         }
 
-        public decimal GetDeliveryFeeByLocationModel(int locationID)
-        {
-            return Scalar<decimal>("SELECT DeliveryFee FROM Location WHERE LocationID = @p0", locationID);
-        }
+        public decimal GetDeliveryFeeByLocationModel(int locationID) => Scalar<decimal>("SELECT DeliveryFee FROM Location WHERE LocationID = @p0", locationID);
 
-        public EquipmentReturnTimeResponse GetEquipmentReturnTimeByDeviceIdAndLocationId(EquipmentReturnTimeRequest request)
-        {
-            return new EquipmentReturnTimeResponse { ReturnTime = Scalar<string>("SELECT ReturnTime" + LocationDeviceType, request.LocationID, request.DeviceTypeID) };
-        }
+        public EquipmentReturnTimeResponse GetEquipmentReturnTimeByDeviceIdAndLocationId(EquipmentReturnTimeRequest request) => new EquipmentReturnTimeResponse { ReturnTime = Scalar<string>("SELECT ReturnTime" + LocationDeviceType, request.LocationID, request.DeviceTypeID) };
 
-        private static PickupInstructionResponse PickupInstruction(PickupInstructionRequest request, long pickupLocationID)
-        {
-            return Query<PickupInstructionResponse>("SELECT * FROM PickupInstruction WHERE LocationID = @p0 AND DeviceTypeID = @p1 AND PickupLocationID = @p2", request.LocationID, request.DeviceTypeID, pickupLocationID).FirstOrDefault();
-        }
+        private static PickupInstructionResponse PickupInstruction(PickupInstructionRequest request, long pickupLocationID) => Query<PickupInstructionResponse>("SELECT * FROM PickupInstruction WHERE LocationID = @p0 AND DeviceTypeID = @p1 AND PickupLocationID = @p2", request.LocationID, request.DeviceTypeID, pickupLocationID).FirstOrDefault();
 
-        public PickupInstructionResponse GetPickupInstructionByLocationandDeviceTypeId(PickupInstructionRequest request)
-        {
-            return PickupInstruction(request, 0);
-        }
+        public PickupInstructionResponse GetPickupInstructionByLocationandDeviceTypeId(PickupInstructionRequest request) => PickupInstruction(request, 0);
 
-        public PickupInstructionResponse GetPickupInstructionDetailByDeviceLocationAndPickupLocation(PickupInstructionRequest request)
-        {
-            return PickupInstruction(request, request.PickupLocationID);
-        }
+        public PickupInstructionResponse GetPickupInstructionDetailByDeviceLocationAndPickupLocation(PickupInstructionRequest request) => PickupInstruction(request, request.PickupLocationID);
 
-        public ReceiptTemplateResponse GetDeviceTermNCondition(ReceiptTemplateRequest request)
-        {
-            return Query<ReceiptTemplateResponse>("SELECT TemplateType, Content FROM ReceiptTemplate WHERE TemplateType = 'TermNCondition' AND LocationID = @p0 AND DeviceTypeID = @p1", request.LocationID, request.DeviceTypeID).FirstOrDefault();
-        }
+        public ReceiptTemplateResponse GetDeviceTermNCondition(ReceiptTemplateRequest request) => Query<ReceiptTemplateResponse>("SELECT * FROM ReceiptTemplate WHERE TemplateType = 'TermNCondition' AND LocationID = @p0 AND DeviceTypeID = @p1", request.LocationID, request.DeviceTypeID).FirstOrDefault();
 
-        public ReceiptTemplateResponse GetRewardPolicy()
-        {
-            return Query<ReceiptTemplateResponse>("SELECT TemplateType, Content FROM ReceiptTemplate WHERE TemplateType = 'RewardPolicy'").FirstOrDefault();
-        }
+        public ReceiptTemplateResponse GetRewardPolicy() => Query<ReceiptTemplateResponse>("SELECT * FROM ReceiptTemplate WHERE TemplateType = 'RewardPolicy'").FirstOrDefault();
     }
 }

@@ -40,29 +40,20 @@ namespace MOW.BAL
             messages.ForEach(m => SendSms(m));
         }
 
-        private static string OrderEmail(string table, long orderID)
-        {
-            return Scalar<string>("SELECT t.Email FROM " + table + " t JOIN EquipmentOrder o ON o." + table + "ID = t." + table + "ID WHERE o.OrderID = @p0", orderID);
-        }
+        private static string OrderEmail(string table, long orderID) => Scalar<string>("SELECT t.Email FROM " + table + " t JOIN EquipmentOrder o ON o." + table + "ID = t." + table + "ID WHERE o.OrderID = @p0", orderID);
 
         private void SendOrderMail(long orderID, params string[] tables)
         {
             var order = GetOrderDetailsById(orderID);
             foreach (var email in tables.Select(t => OrderEmail(t, orderID)).Where(e => order != null && e != null))
             {
-                SendMail(email, "Order #" + orderID + " confirmation", string.Format("Device: {0}\nLocation: {1}\nPickup location: {2}\nStart: {3:g}\nEnd: {4:g}\nTotal: {5:0.00}", order.DeviceTypeName, order.LocationName, order.PickupLocationName, order.StartDate, order.EndDate, order.TotalAmount));
+                SendMail(email, "Order #" + orderID + " confirmation", string.Format("{0} at {1}, {2}, from {3:g} to {4:g}, total {5:0.00}", order.DeviceTypeName, order.LocationName, order.PickupLocationName, order.StartDate, order.EndDate, order.TotalAmount));
             }
         }
 
-        public void OrderNotificationModel(OrderNotificationModel model)
-        {
-            SendOrderMail(model.OrderID, "Customer");
-        }
+        public void OrderNotificationModel(OrderNotificationModel model) => SendOrderMail(model.OrderID, "Customer");
 
-        public void CompOrderNotificationModel(CompOrderNotificationModel model)
-        {
-            SendOrderMail(model.OrderID, "Compor", "Company");
-        }
+        public void CompOrderNotificationModel(CompOrderNotificationModel model) => SendOrderMail(model.OrderID, "Compor", "Company");
 
         public string ForwardExtendOrderURLToCompor(ComporExtendURLRequest request)
         {
@@ -75,10 +66,7 @@ namespace MOW.BAL
             return "Extend order link sent to " + email;
         }
 
-        public PushNotificationMapper GetAllPushNotificationList()
-        {
-            return new PushNotificationMapper { Notifications = Query<PushNotificationResponse>("SELECT * FROM PushNotification WHERE CustomerID = @p0 ORDER BY CreatedDate DESC, PushNotificationID DESC", CallerCustomerID()) };
-        }
+        public PushNotificationMapper GetAllPushNotificationList() => new PushNotificationMapper { Notifications = Query<PushNotificationResponse>("SELECT * FROM PushNotification WHERE CustomerID = @p0 ORDER BY CreatedDate DESC, PushNotificationID DESC", CallerCustomerID()) };
 
         public Response NotificationMarkAsRead()
         {
@@ -86,20 +74,11 @@ namespace MOW.BAL
             return new Response { IsSuccess = true };
         }
 
-        public List<VideoVersioningMapper.DeviceTrainingAndVideoResponse> GetDeviceTrainingVideoAndDataList(List<VideoVersioningMapper.DeviceTrainingAndVideoRequest> requests)
-        {
-            return requests.SelectMany(r => Query<VideoVersioningMapper.DeviceTrainingAndVideoResponse>("SELECT *, Version > @p1 AS IsNewVersion FROM TrainingVideo WHERE DeviceTypeID = @p0", r.DeviceTypeID, r.Version)).ToList();
-        }
+        public List<VideoVersioningMapper.DeviceTrainingAndVideoResponse> GetDeviceTrainingVideoAndDataList(List<VideoVersioningMapper.DeviceTrainingAndVideoRequest> requests) => requests.SelectMany(r => Query<VideoVersioningMapper.DeviceTrainingAndVideoResponse>("SELECT *, Version > @p1 AS IsNewVersion FROM TrainingVideo WHERE DeviceTypeID = @p0", r.DeviceTypeID, r.Version)).ToList();
 
-        public VideoVersioningMapper.DeviceTrainingAndVideoResponse GetDeviceTrainingVideoAndDataForOperator(string operatorGuid)
-        {
-            return Query<VideoVersioningMapper.DeviceTrainingAndVideoResponse>("SELECT v.*, o.LocationID FROM EquipmentOrder o JOIN TrainingVideo v ON v.DeviceTypeID = o.DeviceTypeID WHERE o.OrderID = (SELECT MAX(e.OrderID) FROM EquipmentOrder e JOIN Operator p ON p.OperatorID = e.OperatorID WHERE p.OperatorGuid = @p0)", operatorGuid).FirstOrDefault();
-        }
+        public VideoVersioningMapper.DeviceTrainingAndVideoResponse GetDeviceTrainingVideoAndDataForOperator(string operatorGuid) => Query<VideoVersioningMapper.DeviceTrainingAndVideoResponse>("SELECT v.*, o.LocationID FROM EquipmentOrder o JOIN TrainingVideo v ON v.DeviceTypeID = o.DeviceTypeID WHERE o.OrderID = (SELECT MAX(e.OrderID) FROM EquipmentOrder e JOIN Operator p ON p.OperatorID = e.OperatorID WHERE p.OperatorGuid = @p0)", operatorGuid).FirstOrDefault();
 
-        public bool UpdateDeviceTrainingVideoAndData(VideoVersioningMapper.UpdateAttestationRequest request)
-        {
-            return Execute("INSERT INTO OperatorAttestation (OperatorID, DeviceTypeID, LocationID, Version, AttestedDate) SELECT OperatorID, @p1, @p2, @p3, @p4 FROM Operator WHERE OperatorGuid = @p0", request.OperatorGuid, request.DeviceTypeID, request.LocationID, request.Version, DateTime.Now) > 0;
-        }
+        public bool UpdateDeviceTrainingVideoAndData(VideoVersioningMapper.UpdateAttestationRequest request) => Execute("INSERT INTO OperatorAttestation SELECT OperatorID, @p1, @p2, @p3, @p4 FROM Operator WHERE OperatorGuid = @p0", request.OperatorGuid, request.DeviceTypeID, request.LocationID, request.Version, DateTime.Now) > 0;
 
         public string ReSendAttestation(ResendAttestationMapper model)
         {
@@ -155,9 +134,6 @@ namespace MOW.BAL
             return new Response { IsSuccess = true, Message = "Image uploaded" };
         }
 
-        public bool CheckForReturnDeviceImage(long orderID)
-        {
-            return Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE OrderID = @p0 AND ReturnImage IS NOT NULL", orderID) > 0;
-        }
+        public bool CheckForReturnDeviceImage(long orderID) => Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE OrderID = @p0 AND ReturnImage IS NOT NULL", orderID) > 0;
     }
 }

@@ -7,25 +7,13 @@ namespace MOW.BAL
 {
     public partial class ServicesMapper
     {
-        public OperatorResponse AddEditNewOperator(OperatorRequest request)
-        {
-            return GetOperatorByID(Save("Operator", request.OperatorID, request, "CustomerID,FirstName,LastName,Email,CellNumber", "OperatorGuid", Guid.NewGuid().ToString()));
-        }
+        public OperatorResponse AddEditNewOperator(OperatorRequest request) => GetOperatorByID(Save("Operator", request.OperatorID, request, "CustomerID,FirstName,LastName,Email,CellNumber", "OperatorGuid", Guid.NewGuid().ToString()));
 
-        public OperatorResponse SaveOtherOperator(OperatorRequest request)
-        {
-            return AddEditNewOperator(request);
-        }
+        public OperatorResponse SaveOtherOperator(OperatorRequest request) => AddEditNewOperator(request);
 
-        public ListCustomerResponse GetOperatorBySearch(string searchText)
-        {
-            return GetAllCustomerBySearch(searchText);
-        }
+        public ListCustomerResponse GetOperatorBySearch(string searchText) => GetAllCustomerBySearch(searchText);
 
-        public ListOperatorResponse GetAllOperatorByCustomerID(long customerID)
-        {
-            return new ListOperatorResponse { Operators = Query<OperatorResponse>("SELECT * FROM Operator WHERE CustomerID = @p0", customerID) };
-        }
+        public ListOperatorResponse GetAllOperatorByCustomerID(long customerID) => new ListOperatorResponse { Operators = Query<OperatorResponse>("SELECT * FROM Operator WHERE CustomerID = @p0", customerID) };
 
         public ListOperatorResponse GetAllOperatorOccupantByCustomerID(OperatorOccupantRequest request)
         {
@@ -34,10 +22,7 @@ namespace MOW.BAL
             return operators;
         }
 
-        public OperatorResponse GetOperatorByID(long operatorID)
-        {
-            return ByID<OperatorResponse>("Operator", operatorID);
-        }
+        public OperatorResponse GetOperatorByID(long operatorID) => ByID<OperatorResponse>("Operator", operatorID);
 
         public OperatorResponse UpdateOperator(long operatorID, string emailAddress)
         {
@@ -57,20 +42,11 @@ namespace MOW.BAL
             return occupant;
         }
 
-        public List<OccupantMapper> GetOccupantListByOperatorID(long operatorID)
-        {
-            return Query<OccupantMapper>("SELECT * FROM Occupant WHERE OperatorID = @p0", operatorID);
-        }
+        public List<OccupantMapper> GetOccupantListByOperatorID(long operatorID) => Query<OccupantMapper>("SELECT * FROM Occupant WHERE OperatorID = @p0", operatorID);
 
-        public OccupantMapper GetOccupantByID(long occupantID)
-        {
-            return ByID<OccupantMapper>("Occupant", occupantID);
-        }
+        public OccupantMapper GetOccupantByID(long occupantID) => ByID<OccupantMapper>("Occupant", occupantID);
 
-        public bool CheckOccupantRefrence(long occupantID)
-        {
-            return Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE OccupantID = @p0", occupantID) > 0;
-        }
+        public bool CheckOccupantRefrence(long occupantID) => Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE OccupantID = @p0", occupantID) > 0;
 
         public long RemoveOccupant(long occupantID)
         {
@@ -82,19 +58,13 @@ namespace MOW.BAL
             return occupantID;
         }
 
-        public List<OccupantresponseSearch> GetOccupantBySearch(SearchExistingOccupant search)
-        {
-            return Query<OccupantresponseSearch>("SELECT o.*, p.FirstName || ' ' || p.LastName AS OperatorName FROM Occupant o JOIN Operator p ON p.OperatorID = o.OperatorID WHERE p.CustomerID = @p0 AND (o.FirstName LIKE @p1 OR o.LastName LIKE @p1)", search.CustomerID, "%" + search.SearchText + "%");
-        }
+        public List<OccupantresponseSearch> GetOccupantBySearch(SearchExistingOccupant search) => Query<OccupantresponseSearch>("SELECT o.*, p.FirstName || ' ' || p.LastName AS OperatorName FROM Occupant o JOIN Operator p ON p.OperatorID = o.OperatorID WHERE p.CustomerID = @p0 AND (o.FirstName LIKE @p1 OR o.LastName LIKE @p1)", search.CustomerID, "%" + search.SearchText + "%");
 
-        public void AddSearchedOccupant(OccupantresponseSearch occupant)
-        {
-            Save("Occupant", 0, occupant, "OperatorID,FirstName,LastName");
-        }
+        public void AddSearchedOccupant(OccupantresponseSearch occupant) => Save("Occupant", 0, occupant, "OperatorID,FirstName,LastName");
 
         public SelectedOccupantList AddDefaultOccupant(long operatorID)
         {
-            Execute("INSERT INTO Occupant (OperatorID, FirstName, LastName) SELECT OperatorID, FirstName, LastName FROM Operator p WHERE OperatorID = @p0 AND NOT EXISTS (SELECT 1 FROM Occupant o WHERE o.OperatorID = p.OperatorID AND o.FirstName = p.FirstName AND o.LastName = p.LastName)", operatorID);
+            Execute("INSERT INTO Occupant (OperatorID, FirstName, LastName) SELECT OperatorID, FirstName, LastName FROM Operator p WHERE OperatorID = @p0 AND NOT EXISTS (SELECT 1 FROM Occupant o WHERE o.OperatorID = p.OperatorID AND o.FirstName IS p.FirstName AND o.LastName IS p.LastName)", operatorID);
             return new SelectedOccupantList { OperatorID = operatorID, Occupants = GetOccupantListByOperatorID(operatorID) };
         }
     }

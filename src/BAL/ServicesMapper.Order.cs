@@ -10,10 +10,7 @@ namespace MOW.BAL
     {
         private const string OrderDetail = "SELECT o.*, d.Name AS DeviceTypeName, l.Name AS LocationName, p.FirstName || ' ' || p.LastName AS OperatorName, c.FirstName || ' ' || c.LastName AS OccupantName, k.Name AS PickupLocationName, i.InventoryNumber FROM EquipmentOrder o LEFT JOIN DeviceType d ON d.DeviceTypeID = o.DeviceTypeID LEFT JOIN Location l ON l.LocationID = o.LocationID LEFT JOIN Operator p ON p.OperatorID = o.OperatorID LEFT JOIN Occupant c ON c.OccupantID = o.OccupantID LEFT JOIN PickupLocation k ON k.PickupLocationID = o.PickupLocationID LEFT JOIN Inventory i ON i.InventoryID = o.InventoryID WHERE ";
 
-        private BillingProfileResponse OrderPrice(EquipmentOrderRequest order)
-        {
-            return GetRentalPrice(new RentalPriceRequest { LocationID = order.LocationID, DeviceTypeID = order.DeviceTypeID, Days = RentalDays(order.StartDate, order.EndDate) });
-        }
+        private BillingProfileResponse OrderPrice(EquipmentOrderRequest order) => GetRentalPrice(new RentalPriceRequest { LocationID = order.LocationID, DeviceTypeID = order.DeviceTypeID, Days = RentalDays(order.StartDate, order.EndDate) });
 
         public EquipmentOrderResponse SaveOrderList(List<EquipmentOrderRequest> orders)
         {
@@ -36,32 +33,19 @@ namespace MOW.BAL
                 var promotion = GetPromotionDetailByLocationIDNCode(new PromoCodeRequest { LocationID = order.LocationID, PromoCode = order.PromoCode });
                 var discount = promotion.IsSuccess ? rentalPrice * promotion.DiscountPercent / 100 : 0;
                 var company = order as CompEquipmentOrderRequest ?? new CompEquipmentOrderRequest();
-                response.OrderIDs.Add(Insert("INSERT INTO EquipmentOrder (CustomerID, CompanyID, ComporID, OperatorID, OccupantID, LocationID, PickupLocationID, DeviceTypeID, AuthorizedPaymentProfileID, PaymentMethodID, StartDate, EndDate, RentalPrice, DeliveryFee, Discount, TotalAmount, PromoCode, Status, CreatedDate) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, @p10, @p11, @p12, @p13, @p14, @p15, @p16, 'Active', @p17)",
-                    order.CustomerID, company.CompanyID, company.ComporID, order.OperatorID, order.OccupantID, order.LocationID, order.PickupLocationID, order.DeviceTypeID, order.AuthorizedPaymentProfileID, order.PaymentMethodID, order.StartDate, order.EndDate, rentalPrice, deliveryFee, discount, rentalPrice + deliveryFee - discount, order.PromoCode, DateTime.Now));
+                response.OrderIDs.Add(Save("EquipmentOrder", 0, order, "CustomerID,OperatorID,OccupantID,LocationID,PickupLocationID,DeviceTypeID,AuthorizedPaymentProfileID,PaymentMethodID,StartDate,EndDate,PromoCode", "CompanyID,ComporID,RentalPrice,DeliveryFee,Discount,TotalAmount,Status,CreatedDate", company.CompanyID, company.ComporID, rentalPrice, deliveryFee, discount, rentalPrice + deliveryFee - discount, "Active", DateTime.Now));
                 response.TotalAmount += rentalPrice + deliveryFee - discount;
             }
             return response;
         }
 
-        public EquipmentOrderResponse SaveOrder(EquipmentOrderRequest request)
-        {
-            return SaveOrderList(new List<EquipmentOrderRequest> { request });
-        }
+        public EquipmentOrderResponse SaveOrder(EquipmentOrderRequest request) => SaveOrderList(new List<EquipmentOrderRequest> { request });
 
-        public EquipmentOrderResponse SaveCompanyOrder(CompEquipmentOrderRequest request)
-        {
-            return SaveOrderList(new List<EquipmentOrderRequest> { request });
-        }
+        public EquipmentOrderResponse SaveCompanyOrder(CompEquipmentOrderRequest request) => SaveOrderList(new List<EquipmentOrderRequest> { request });
 
-        public long CheckIsCustomerSecondOrder(long customerID)
-        {
-            return Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE CustomerID = @p0 AND Status <> 'Cancelled'", customerID);
-        }
+        public long CheckIsCustomerSecondOrder(long customerID) => Scalar<long>("SELECT COUNT(*) FROM EquipmentOrder WHERE CustomerID = @p0 AND Status <> 'Cancelled'", customerID);
 
-        public void UpdateBounceBack(UpdateBounceBackRequest request)
-        {
-            Execute("UPDATE EquipmentOrder SET IsBounceBack = @p0 WHERE OrderID = @p1", request.IsBounceBack, request.OrderID);
-        }
+        public void UpdateBounceBack(UpdateBounceBackRequest request) => Execute("UPDATE EquipmentOrder SET IsBounceBack = @p0 WHERE OrderID = @p1", request.IsBounceBack, request.OrderID);
 
         public GetOrderBillingProfileResponse GetOrderBillingProfile(GetOrderBillingProfileRequest request)
         {
@@ -69,30 +53,15 @@ namespace MOW.BAL
             return order == null ? null : new GetOrderBillingProfileResponse { OrderID = order.OrderID, Days = RentalDays(order.StartDate, order.EndDate), RentalPrice = order.RentalPrice, DeliveryFee = order.DeliveryFee, Discount = order.Discount, TotalAmount = order.TotalAmount };
         }
 
-        public Response AddDeviceInventoryID(AddDeviceTypeInventoryID request)
-        {
-            return Result<Response>(Execute("UPDATE EquipmentOrder SET InventoryID = @p0 WHERE OrderID = @p1", request.InventoryID, request.OrderID) > 0, "Inventory assigned", "Order not found");
-        }
+        public Response AddDeviceInventoryID(AddDeviceTypeInventoryID request) => Result<Response>(Execute("UPDATE EquipmentOrder SET InventoryID = @p0 WHERE OrderID = @p1", request.InventoryID, request.OrderID) > 0, "Inventory assigned", "Order not found");
 
-        public ListOrderHistory GetCustomerOrderHistory(long customerID)
-        {
-            return new ListOrderHistory { Orders = Query<OrderHistory>(OrderDetail + "o.CustomerID = @p0 ORDER BY o.OrderID DESC", customerID) };
-        }
+        public ListOrderHistory GetCustomerOrderHistory(long customerID) => new ListOrderHistory { Orders = Query<OrderHistory>(OrderDetail + "o.CustomerID = @p0 ORDER BY o.OrderID DESC", customerID) };
 
-        public ListOrderHistory GetCompanyOrderHistoryById(int companyID)
-        {
-            return new ListOrderHistory { Orders = Query<OrderHistory>(OrderDetail + "o.CompanyID = @p0 ORDER BY o.OrderID DESC", companyID) };
-        }
+        public ListOrderHistory GetCompanyOrderHistoryById(int companyID) => new ListOrderHistory { Orders = Query<OrderHistory>(OrderDetail + "o.CompanyID = @p0 ORDER BY o.OrderID DESC", companyID) };
 
-        public ListGetAllActiveOrderMapper GetAllActiveOrderByCustomerID(long customerID)
-        {
-            return new ListGetAllActiveOrderMapper { Orders = Query<OrderHistory>(OrderDetail + "o.CustomerID = @p0 AND o.Status = 'Active' AND o.EndDate >= @p1", customerID, DateTime.Now) };
-        }
+        public ListGetAllActiveOrderMapper GetAllActiveOrderByCustomerID(long customerID) => new ListGetAllActiveOrderMapper { Orders = Query<OrderHistory>(OrderDetail + "o.CustomerID = @p0 AND o.Status = 'Active' AND o.EndDate >= @p1", customerID, DateTime.Now) };
 
-        public ProductDetailMapper GetOrderDetailsById(long orderID)
-        {
-            return Query<ProductDetailMapper>(OrderDetail + "o.OrderID = @p0", orderID).FirstOrDefault();
-        }
+        public ProductDetailMapper GetOrderDetailsById(long orderID) => Query<ProductDetailMapper>(OrderDetail + "o.OrderID = @p0", orderID).FirstOrDefault();
 
         public string CancelOrderByOrderId(CancelOrderModel model)
         {

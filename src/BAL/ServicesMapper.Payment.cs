@@ -5,25 +5,13 @@ namespace MOW.BAL
 {
     public partial class ServicesMapper
     {
-        public ListCardTypeResponse GetAllCardType()
-        {
-            return new ListCardTypeResponse { CardTypes = Query<CardTypeResponse>("SELECT * FROM CardType") };
-        }
+        public ListCardTypeResponse GetAllCardType() => new ListCardTypeResponse { CardTypes = Query<CardTypeResponse>("SELECT * FROM CardType") };
 
-        public ListPaymentMethodResponse GetAllPaymentMethodForCustomer()
-        {
-            return new ListPaymentMethodResponse { PaymentMethods = Query<PaymentMethodResponse>("SELECT * FROM PaymentMethod WHERE ForCustomer = 1") };
-        }
+        public ListPaymentMethodResponse GetAllPaymentMethodForCustomer() => new ListPaymentMethodResponse { PaymentMethods = Query<PaymentMethodResponse>("SELECT * FROM PaymentMethod WHERE ForCustomer = 1") };
 
-        public ListPaymentMethodResponse GetAllPaymentMethodForCompany()
-        {
-            return new ListPaymentMethodResponse { PaymentMethods = Query<PaymentMethodResponse>("SELECT * FROM PaymentMethod WHERE ForCompany = 1") };
-        }
+        public ListPaymentMethodResponse GetAllPaymentMethodForCompany() => new ListPaymentMethodResponse { PaymentMethods = Query<PaymentMethodResponse>("SELECT * FROM PaymentMethod WHERE ForCompany = 1") };
 
-        public ListAuthorizePaymentResponse GetAllPaymentProfileByCustomerID(long customerID)
-        {
-            return new ListAuthorizePaymentResponse { PaymentProfiles = Query<AuthorizePaymentResponse>("SELECT * FROM AuthorizedPaymentProfile WHERE CustomerID = @p0", customerID) };
-        }
+        public ListAuthorizePaymentResponse GetAllPaymentProfileByCustomerID(long customerID) => new ListAuthorizePaymentResponse { PaymentProfiles = Query<AuthorizePaymentResponse>("SELECT * FROM AuthorizedPaymentProfile WHERE CustomerID = @p0", customerID) };
 
         public AuthorizePaymentResponse CreatePaymentProfile(AuthorizePaymentRequest request)
         {
@@ -36,7 +24,7 @@ namespace MOW.BAL
             if (response.IsSuccess)
             {
                 string paymentProfileID = customerProfileID == null ? answer["customerPaymentProfileIdList"][0] : answer["customerPaymentProfileId"];
-                response.AuthorizedPaymentProfileID = Insert("INSERT INTO AuthorizedPaymentProfile (CustomerID, CustomerProfileID, PaymentProfileID, CardNumber, CardTypeID, ExpirationDate) VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", request.CustomerID, customerProfileID ?? answer["customerProfileId"], paymentProfileID, response.CardNumber, request.CardTypeID, request.ExpirationDate);
+                response.AuthorizedPaymentProfileID = Insert("INSERT INTO AuthorizedPaymentProfile VALUES (NULL, @p0, @p1, @p2, @p3, @p4, @p5)", request.CustomerID, customerProfileID ?? answer["customerProfileId"], paymentProfileID, response.CardNumber, request.CardTypeID, request.ExpirationDate);
             }
             return response;
         }

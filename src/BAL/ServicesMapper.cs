@@ -21,27 +21,15 @@ namespace MOW.BAL
             }
         }
 
-        private static string Header(string name)
-        {
-            return WebOperationContext.Current.IncomingRequest.Headers[name];
-        }
+        private static string Header(string name) => WebOperationContext.Current.IncomingRequest.Headers[name];
 
-        private static long CallerCustomerID()
-        {
-            return Scalar<long>("SELECT UserID FROM AuthToken WHERE Token = @p0 AND UserType = 'Customer' AND ExpiryDate > @p1", Header("Token"), DateTime.Now);
-        }
+        private static long CallerCustomerID() => Scalar<long>("SELECT UserID FROM AuthToken WHERE Token = @p0 AND UserType = 'Customer' AND ExpiryDate > @p1", Header("Token"), DateTime.Now);
 
-        private static T Result<T>(bool isSuccess, string message, string failure) where T : Response, new()
-        {
-            return new T { IsSuccess = isSuccess, Message = isSuccess ? message : failure };
-        }
+        private static T Result<T>(bool isSuccess, string message, string failure) where T : Response, new() => new T { IsSuccess = isSuccess, Message = isSuccess ? message : failure };
 
-        private static T ByID<T>(string table, long id) where T : new()
-        {
-            return Query<T>("SELECT * FROM " + table + " WHERE " + table + "ID = @p0", id).FirstOrDefault();
-        }
+        private static T ByID<T>(string table, long id) where T : new() => Query<T>("SELECT * FROM " + table + " WHERE " + table + "ID = @p0", id).FirstOrDefault();
 
-        private static long Save(string table, long id, object item, string columns, string insertColumn = null, object insertValue = null)
+        private static long Save(string table, long id, object item, string columns, string insertColumns = null, params object[] insertValues)
         {
             var names = columns.Split(',').ToList();
             var values = names.Select(name => item.GetType().GetProperty(name).GetValue(item)).ToList();
@@ -51,18 +39,15 @@ namespace MOW.BAL
                 Execute("UPDATE " + table + " SET " + string.Join(", ", names.Select((name, i) => name + " = @p" + i)) + " WHERE " + table + "ID = @p" + names.Count, values.ToArray());
                 return id;
             }
-            if (insertColumn != null)
+            if (insertColumns != null)
             {
-                names.Add(insertColumn);
-                values.Add(insertValue);
+                names.AddRange(insertColumns.Split(','));
+                values.AddRange(insertValues);
             }
             return Insert("INSERT INTO " + table + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", names.Select((name, i) => "@p" + i)) + ")", values.ToArray());
         }
 
-        private static bool ChangePassword(string table, long id, string oldPassword, string newPassword)
-        {
-            return Execute("UPDATE " + table + " SET Password = @p0 WHERE " + table + "ID = @p1 AND Password = @p2", Hash(newPassword), id, Hash(oldPassword)) > 0;
-        }
+        private static bool ChangePassword(string table, long id, string oldPassword, string newPassword) => Execute("UPDATE " + table + " SET Password = @p0 WHERE " + table + "ID = @p1 AND Password = @p2", Hash(newPassword), id, Hash(oldPassword)) > 0;
 
         private static bool ResetPassword(string table, string email)
         {

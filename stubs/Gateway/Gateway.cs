@@ -1,5 +1,5 @@
-// Stand-in, not the real servers: a local replacement for the SMS gateway (Clickatell HTTP API), the payment
-// gateway (Authorize.Net customer profile API, JSON) and the mail server (SMTP), written from this service's calls.
+// Stand-in for the SMS gateway (Clickatell HTTP API), the payment gateway (Authorize.Net customer profiles, JSON)
+// and the mail server (SMTP), written from this service's calls; not the real servers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,48 +36,35 @@ namespace Mow.Stubs
         public static void Main()
         {
             Start();
-            Console.WriteLine("Gateway stand-in on http://127.0.0.1:8081/ and smtp://127.0.0.1:2525");
             Thread.Sleep(Timeout.Infinite);
         }
 
         private static void Record(List<string> list, string text)
         {
-            lock (list)
-            {
-                list.Add(text);
-            }
+            list.Add(text);
             Console.WriteLine(text.Replace("\r\n", " | "));
         }
 
         private static void Answer(HttpListenerContext context)
         {
-            var query = context.Request.QueryString;
-            var status = 200;
-            string body;
-            if (context.Request.Url.AbsolutePath != "/messages/http/send")
+            var to = context.Request.QueryString["to"];
+            context.Response.StatusCode = context.Request.Url.AbsolutePath != "/messages/http/send" ? 200 : context.Request.QueryString["apiKey"] == null ? 401 : Regex.IsMatch(to ?? "", @"^\+?\d+$") ? 200 : 400;
+            using (var writer = new StreamWriter(context.Response.OutputStream))
             {
-                body = Payment(new StreamReader(context.Request.InputStream).ReadToEnd());
+                if (context.Request.Url.AbsolutePath != "/messages/http/send")
+                {
+                    writer.Write(Payment(new StreamReader(context.Request.InputStream).ReadToEnd()));
+                }
+                else if (context.Response.StatusCode == 200)
+                {
+                    Record(Sms, "SMS to " + to + ": " + context.Request.QueryString["content"]);
+                    writer.Write(Serializer.Serialize(new { messages = new[] { new { apiMessageId = Guid.NewGuid().ToString("N"), accepted = true, to } } }));
+                }
+                else
+                {
+                    writer.Write("{\"error\":\"" + context.Response.StatusCode + "\"}");
+                }
             }
-            else if (string.IsNullOrEmpty(query["apiKey"]))
-            {
-                status = 401;
-                body = "{\"error\":\"Missing apiKey\"}";
-            }
-            else if (!Regex.IsMatch(query["to"] ?? "", @"^\+?\d+$"))
-            {
-                status = 400;
-                body = "{\"error\":\"Invalid destination address\"}";
-            }
-            else
-            {
-                Record(Sms, "SMS to " + query["to"] + ": " + query["content"]);
-                body = Serializer.Serialize(new { messages = new[] { new { apiMessageId = Guid.NewGuid().ToString("N"), accepted = true, to = query["to"] } } });
-            }
-            var bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
         }
 
         private static string Payment(string json)
@@ -124,12 +111,8 @@ namespace Mow.Stubs
 
         private static bool IsLuhnValid(string number)
         {
-            if (!Regex.IsMatch(number ?? "", @"^\d{12,19}$"))
-            {
-                return false;
-            }
             var sum = number.Reverse().Select((c, i) => (c - '0') * (i % 2 == 1 ? 2 : 1)).Sum(d => d > 9 ? d - 9 : d);
-            return sum % 10 == 0;
+            return Regex.IsMatch(number, @"^\d{12,19}$") && sum % 10 == 0;
         }
 
         private static void Mail(TcpClient client)
@@ -139,14 +122,14 @@ namespace Mow.Stubs
             using (var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
             {
                 var message = new StringBuilder();
-                writer.WriteLine("220 localhost stand-in SMTP");
+                writer.WriteLine("220 localhost");
                 string line;
                 while ((line = reader.ReadLine()) != null)
                 {
                     var command = line.ToUpperInvariant();
                     if (command.StartsWith("DATA"))
                     {
-                        writer.WriteLine("354 End data with <CR><LF>.<CR><LF>");
+                        writer.WriteLine("354 Go on");
                         while ((line = reader.ReadLine()) != null && line != ".")
                         {
                             message.AppendLine(line);

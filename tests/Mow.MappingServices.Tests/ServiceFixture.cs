@@ -17,24 +17,19 @@ namespace Mow.MappingServices.Tests
             File.Delete("mow.db");
             Program.Start();
             Gateway.Start();
-            DataAccess.Execute(@"INSERT INTO State VALUES (1, 'Florida', 'FL');
-INSERT INTO MOWSetting VALUES ('AndroidAppVersion', '2.0'), ('OperatorDefinition', 'Drives the device'), ('OccupantDefinition', 'Rides along');
-INSERT INTO AppConfiguration VALUES ('SupportPhone', '5550100');
-INSERT INTO Location VALUES (1, 'Beach', 'Destination', '1 Shore Rd', 'Miami', 1, 10, '06:00', '22:00'), (2, 'Hotel', 'Hotel', '2 Main St', 'Miami', 1, 0, NULL, NULL);
-INSERT INTO PickupLocation VALUES (1, 1, 'North gate', 'Gate 1'), (2, 1, 'South gate', 'Gate 2');
-INSERT INTO DeviceType VALUES (1, 'Scooter', 'Mobility scooter', 'scooter.png'), (2, 'Wheelchair', 'Folding wheelchair', 'chair.png');
-INSERT INTO LocationDeviceType VALUES (1, 1, '18:00', '12:00'), (1, 2, '17:00', NULL);
-INSERT INTO DevicePropertyOption VALUES (1, 1, 'Red'), (2, 1, 'Blue'), (3, 2, 'Large');
-INSERT INTO Inventory VALUES (1, 1, 1, 'Standard', 'S-1'), (2, 1, 1, 'Standard', 'S-2'), (3, 2, 1, 'Folding', 'W-1'), (4, 1, 2, 'Standard', 'H-1');
-INSERT INTO Accessory VALUES (1, 1, 'Basket', 5), (2, 2, 'Cushion', 3);
-INSERT INTO LocationAccessory VALUES (1, 1), (1, 2);
+            DataAccess.Execute(@"INSERT INTO MOWSetting VALUES ('AndroidAppVersion', '2.0'), ('OccupantDefinition', 'Rides');
+INSERT INTO AppConfiguration VALUES ('Phone', '555');
+INSERT INTO Location (LocationID, Name, LocationType, DeliveryFee, OpenTime, CloseTime) VALUES (1, 'Beach', 'Destination', 10, '06:00', '22:00'), (2, 'Hotel', '', 0, NULL, NULL);
+INSERT INTO PickupLocation VALUES (1, 1, 'North', '');
+INSERT INTO DeviceType VALUES (1, 'Scooter', '', ''), (2, 'Chair', '', '');
+INSERT INTO LocationDeviceType VALUES (1, 2, '', ''), (1, 1, '', '');
+INSERT INTO Inventory VALUES (1, 1, 1, 'A', 'S1'), (2, 1, 1, 'A', 'S2'), (3, 2, 1, 'B', 'W1'), (4, 1, 2, 'A', 'H1');
 INSERT INTO BillingProfile VALUES (1, 1, 1, 1, 50, 20, 0), (2, 1, 1, 7, 200, 25, 1), (3, 1, 2, 1, 30, 15, 0), (4, 2, 1, 1, 40, 10, 0);
 INSERT INTO Promotion VALUES (1, NULL, 'SAVE10', 10, '2000-01-01', '2999-01-01'), (2, 1, 'OLD', 50, '2000-01-01', '2001-01-01'), (3, 2, 'HOTEL', 20, '2000-01-01', '2999-01-01');
-INSERT INTO PickupInstruction VALUES (1, 1, 0, 'Ask at the desk'), (1, 1, 1, 'Kiosk at the north gate');
-INSERT INTO ReceiptTemplate VALUES ('TermNCondition', 1, 1, 'Scooter terms'), ('RewardPolicy', NULL, NULL, 'Every tenth day free');
+INSERT INTO PickupInstruction VALUES (1, 1, 1, 'Kiosk');
 INSERT INTO CardType VALUES (1, 'Visa');
 INSERT INTO PaymentMethod VALUES (1, 'Card', 1, 1), (2, 'Invoice', 0, 1);
-INSERT INTO TrainingVideo VALUES (1, 2, 'scooter.mp4', 'Scooter training');");
+INSERT INTO TrainingVideo VALUES (1, 2, '', '');");
         }
 
         public static dynamic Call(string operation, object body = null, params string[] headers)
@@ -47,7 +42,7 @@ INSERT INTO TrainingVideo VALUES (1, 2, 'scooter.mp4', 'Scooter training');");
                 }
                 client.Headers[HttpRequestHeader.ContentType] = "application/json";
                 var answer = client.UploadString("http://127.0.0.1:8080/" + operation, new JavaScriptSerializer().Serialize(body ?? new { }));
-                return answer == "" ? null : new JavaScriptSerializer().DeserializeObject(Regex.Replace(answer, @"(\d)[+-]\d{4}\)", "$1)"));
+                return answer == "" || answer == "null" ? null : new JavaScriptSerializer().DeserializeObject(Regex.Replace(answer, @"(\d)[+-]\d{4}\)", "$1)"));
             }
         }
 

@@ -7,13 +7,11 @@ namespace MOW.BAL.ServiceClass
         public bool IsSuccess { get; set; }
         public string Message { get; set; }
     }
-
     public class LoginRequest
     {
         public string Email { get; set; }
         public string Password { get; set; }
     }
-
     public class AuthenticationResponse : Response
     {
         public string Token { get; set; }
@@ -24,27 +22,23 @@ namespace MOW.BAL.ServiceClass
         public string Email { get; set; }
         public string CellNumber { get; set; }
     }
-
     public class ValidateOTP
     {
         public string CellNumber { get; set; }
         public string OTP { get; set; }
     }
-
     public class AppVersionValidation
     {
         public bool IsUpdateRequired { get; set; }
         public string LatestVersion { get; set; }
         public string Message { get; set; }
     }
-
     public class ValidateLicenseMapper
     {
         public bool IsValid { get; set; }
         public DateTime? ExpiryDate { get; set; }
         public string Message { get; set; }
     }
-
     public class FCMTokenMapper
     {
         public long CustomerID { get; set; }

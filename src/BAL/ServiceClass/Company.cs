@@ -10,12 +10,10 @@ namespace MOW.BAL.ServiceClass
         public string Phone { get; set; }
         public string Address { get; set; }
     }
-
     public class CompanyRequest : CompanyResponse
     {
         public string Password { get; set; }
     }
-
     public class ComporResponse
     {
         public long ComporID { get; set; }
@@ -25,12 +23,10 @@ namespace MOW.BAL.ServiceClass
         public string Email { get; set; }
         public string CellNumber { get; set; }
     }
-
     public class ComporRequest : ComporResponse
     {
         public string Password { get; set; }
     }
-
     public class ComporAccountDetailResponse
     {
         public long ComporID { get; set; }
@@ -38,23 +34,19 @@ namespace MOW.BAL.ServiceClass
         public string CompanyName { get; set; }
         public string Email { get; set; }
     }
-
     public class ListComporAccountDetailResponse
     {
         public List<ComporAccountDetailResponse> AccountDetails { get; set; }
     }
-
     public class ChangeComporPasswordRequest
     {
         public long ComporID { get; set; }
         public string OldPassword { get; set; }
         public string NewPassword { get; set; }
     }
-
     public class ChangeComporPasswordResponse : Response
     {
     }
-
     public class ForgetComporPasswordResponse : Response
     {
     }

@@ -7,23 +7,19 @@ namespace MOW.BAL.ServiceClass
     {
         public long OrderID { get; set; }
     }
-
     public class CompOrderNotificationModel
     {
         public long OrderID { get; set; }
     }
-
     public class ComporExtendURLRequest
     {
         public long OrderID { get; set; }
     }
-
     public class ClickatellRequest
     {
         public string To { get; set; }
         public string Content { get; set; }
     }
-
     public class PushNotificationResponse
     {
         public long PushNotificationID { get; set; }
@@ -32,12 +28,10 @@ namespace MOW.BAL.ServiceClass
         public bool IsRead { get; set; }
         public DateTime CreatedDate { get; set; }
     }
-
     public class PushNotificationMapper
     {
         public List<PushNotificationResponse> Notifications { get; set; }
     }
-
     public class VideoVersioningMapper
     {
         public class DeviceTrainingAndVideoRequest
@@ -45,7 +39,6 @@ namespace MOW.BAL.ServiceClass
             public long DeviceTypeID { get; set; }
             public int Version { get; set; }
         }
-
         public class DeviceTrainingAndVideoResponse
         {
             public long DeviceTypeID { get; set; }
@@ -55,7 +48,6 @@ namespace MOW.BAL.ServiceClass
             public string TrainingData { get; set; }
             public bool IsNewVersion { get; set; }
         }
-
         public class UpdateAttestationRequest
         {
             public string OperatorGuid { get; set; }
@@ -64,7 +56,6 @@ namespace MOW.BAL.ServiceClass
             public int Version { get; set; }
         }
     }
-
     public class GPSTrackMapper
     {
         public class GPSTrackingAUTHRequest
@@ -72,7 +63,6 @@ namespace MOW.BAL.ServiceClass
             public long OrderID { get; set; }
             public string CellNumber { get; set; }
         }
-
         public class GPSTrackingAUTHResponse
         {
             public bool IsAuthorized { get; set; }
@@ -82,12 +72,10 @@ namespace MOW.BAL.ServiceClass
             public DateTime? EndDate { get; set; }
         }
     }
-
     public class ResendAttestationMapper
     {
         public long OrderID { get; set; }
     }
-
     public class ReturnRenatalMapper
     {
         public long OrderID { get; set; }

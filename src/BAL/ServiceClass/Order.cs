@@ -17,19 +17,16 @@ namespace MOW.BAL.ServiceClass
         public long AuthorizedPaymentProfileID { get; set; }
         public long PaymentMethodID { get; set; }
     }
-
     public class CompEquipmentOrderRequest : EquipmentOrderRequest
     {
         public long CompanyID { get; set; }
         public long ComporID { get; set; }
     }
-
     public class EquipmentOrderResponse : Response
     {
         public List<long> OrderIDs { get; set; }
         public decimal TotalAmount { get; set; }
     }
-
     public class OrderHistory
     {
         public long OrderID { get; set; }
@@ -40,17 +37,14 @@ namespace MOW.BAL.ServiceClass
         public decimal TotalAmount { get; set; }
         public string Status { get; set; }
     }
-
     public class ListOrderHistory
     {
         public List<OrderHistory> Orders { get; set; }
     }
-
     public class ListGetAllActiveOrderMapper
     {
         public List<OrderHistory> Orders { get; set; }
     }
-
     public class ProductDetailMapper : OrderHistory
     {
         public long CustomerID { get; set; }
@@ -63,24 +57,20 @@ namespace MOW.BAL.ServiceClass
         public decimal Discount { get; set; }
         public int BonusDays { get; set; }
     }
-
     public class CancelOrderModel
     {
         public long OrderID { get; set; }
         public long CustomerID { get; set; }
     }
-
     public class UpdateBounceBackRequest
     {
         public long OrderID { get; set; }
         public bool IsBounceBack { get; set; }
     }
-
     public class GetOrderBillingProfileRequest
     {
         public long OrderID { get; set; }
     }
-
     public class GetOrderBillingProfileResponse
     {
         public long OrderID { get; set; }
@@ -90,7 +80,6 @@ namespace MOW.BAL.ServiceClass
         public decimal Discount { get; set; }
         public decimal TotalAmount { get; set; }
     }
-
     public class AddDeviceTypeInventoryID
     {
         public long OrderID { get; set; }

@@ -7,23 +7,19 @@ namespace MOW.BAL.ServiceClass
         public long CardTypeID { get; set; }
         public string Name { get; set; }
     }
-
     public class ListCardTypeResponse
     {
         public List<CardTypeResponse> CardTypes { get; set; }
     }
-
     public class PaymentMethodResponse
     {
         public long PaymentMethodID { get; set; }
         public string Name { get; set; }
     }
-
     public class ListPaymentMethodResponse
     {
         public List<PaymentMethodResponse> PaymentMethods { get; set; }
     }
-
     public class AuthorizePaymentRequest
     {
         public long CustomerID { get; set; }
@@ -32,7 +28,6 @@ namespace MOW.BAL.ServiceClass
         public string CardCode { get; set; }
         public long CardTypeID { get; set; }
     }
-
     public class AuthorizePaymentResponse : Response
     {
         public long AuthorizedPaymentProfileID { get; set; }
@@ -41,12 +36,10 @@ namespace MOW.BAL.ServiceClass
         public long CardTypeID { get; set; }
         public string ExpirationDate { get; set; }
     }
-
     public class ListAuthorizePaymentResponse
     {
         public List<AuthorizePaymentResponse> PaymentProfiles { get; set; }
     }
-
     public class DeleteCreditCardRequest
     {
         public long AuthorizedPaymentProfileID { get; set; }
