@@ -88,7 +88,7 @@ namespace Mow.MappingServices.Tests
         public void RegistrationAndProfile()
         {
             var id = Register("Rita");
-            Assert.False(Call("Registration", new { Email = "RITA@example.com", Password = "x" })["IsSuccess"]);
+            Assert.False(Call("Registration", new { Email = "RITA@example.com", Password = "x" })["IsSuccess"] || Call("Registration", new { Email = "x" })["IsSuccess"]);
             Assert.True(Call("IsCustomerDuplicateEmail", "rita@example.com") && Call("IsDuplicateCustomerName", new { FirstName = "rita", LastName = "TESTER" }));
             Call("SaveCustomer", new { CustomerID = id, City = "Miami" });
             Assert.False(Call("ChangePassword", new { CustomerID = id, OldPassword = "x" })["IsSuccess"] || Call("IsCustomerBlackListed", id));
@@ -214,10 +214,12 @@ namespace Mow.MappingServices.Tests
         [Fact]
         public void Ordering()
         {
-            var order = Order(Register("Ned"), 10, 1, 1, "SAVE10");
+            var id = Register("Ned");
+            var order = Order(id, 10, 1, 1, "SAVE10");
             Assert.Equal(91m, (decimal)order["TotalAmount"]);
-            var first = new { LocationID = 1, DeviceTypeID = 1, StartDate = Day(30), EndDate = Day(31) };
-            Assert.False(Call("SaveOrderList", new[] { first, new { LocationID = 2, DeviceTypeID = 2, first.StartDate, first.EndDate } })["IsSuccess"]);
+            var first = new { CustomerID = id, LocationID = 1L, DeviceTypeID = 1, StartDate = Day(30), EndDate = Day(31) };
+            Assert.False(Call("SaveOrderList", new[] { first, new { CustomerID = id, LocationID = 2L, DeviceTypeID = 2, first.StartDate, first.EndDate } })["IsSuccess"]);
+            Assert.Equal(1, Call("CheckIsCustomerSecondOrder", id));
             Assert.Equal(2, Call("SaveOrderList", new[] { first, first })["OrderIDs"].Length);
             Assert.Equal(9m, (decimal)Call("GetOrderBillingProfile", new { OrderID = OrderID(order) })["Discount"]);
         }
