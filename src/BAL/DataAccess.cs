@@ -17,13 +17,17 @@ namespace MOW.BAL
                 var list = new List<T>();
                 using (var reader = command.ExecuteReader())
                 {
+                    var properties = new PropertyInfo[reader.FieldCount];
+                    for (int i = 0; i < properties.Length; i++)
+                    {
+                        properties[i] = typeof(T).GetProperty(reader.GetName(i), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                    }
                     while (reader.Read())
                     {
                         var item = new T();
-                        for (int i = 0; i < reader.FieldCount; i++)
+                        for (int i = 0; i < properties.Length; i++)
                         {
-                            var property = typeof(T).GetProperty(reader.GetName(i), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                            property?.SetValue(item, Convert(reader.GetValue(i), property.PropertyType));
+                            properties[i]?.SetValue(item, Convert(reader.GetValue(i), properties[i].PropertyType));
                         }
                         list.Add(item);
                     }

@@ -14,27 +14,31 @@ namespace MOW.BAL
 
         public EquipmentOrderResponse SaveOrderList(List<EquipmentOrderRequest> orders)
         {
-            foreach (var order in orders)
+            var prices = orders.Select(OrderPrice).ToList();
+            for (int i = 0; i < orders.Count; i++)
             {
+                var order = orders[i];
                 var time = ValidateOrderTime(new ValidateOrderTime { LocationID = order.LocationID, StartDate = order.StartDate, EndDate = order.EndDate });
                 var message = !time.IsValid ? time.Message
                     : !RentalAvaibility(new RentalAvaibilityRequest { LocationID = order.LocationID, DeviceTypeID = order.DeviceTypeID, StartDate = order.StartDate, EndDate = order.EndDate }).IsAvailable ? "Device not available"
-                    : OrderPrice(order) == null ? "No rental price for this device" : null;
+                    : prices[i] == null ? "No rental price for this device" : null;
                 if (message != null)
                 {
                     return new EquipmentOrderResponse { Message = message };
                 }
             }
             var response = new EquipmentOrderResponse { IsSuccess = true, Message = "Order saved", OrderIDs = new List<long>() };
-            foreach (var order in orders)
+            for (int i = 0; i < orders.Count; i++)
             {
-                var rentalPrice = OrderPrice(order).TotalPrice;
+                var order = orders[i];
+                var rentalPrice = prices[i].TotalPrice;
                 var deliveryFee = GetDeliveryFeeByLocationModel((int)order.LocationID);
                 var promotion = GetPromotionDetailByLocationIDNCode(new PromoCodeRequest { LocationID = order.LocationID, PromoCode = order.PromoCode });
                 var discount = promotion.IsSuccess ? rentalPrice * promotion.DiscountPercent / 100 : 0;
+                var totalAmount = rentalPrice + deliveryFee - discount;
                 var company = order as CompEquipmentOrderRequest ?? new CompEquipmentOrderRequest();
-                response.OrderIDs.Add(Save("EquipmentOrder", 0, order, "CustomerID,OperatorID,OccupantID,LocationID,PickupLocationID,DeviceTypeID,AuthorizedPaymentProfileID,PaymentMethodID,StartDate,EndDate,PromoCode", "CompanyID,ComporID,RentalPrice,DeliveryFee,Discount,TotalAmount,Status,CreatedDate", company.CompanyID, company.ComporID, rentalPrice, deliveryFee, discount, rentalPrice + deliveryFee - discount, "Active", DateTime.Now));
-                response.TotalAmount += rentalPrice + deliveryFee - discount;
+                response.OrderIDs.Add(Save("EquipmentOrder", 0, order, "CustomerID,OperatorID,OccupantID,LocationID,PickupLocationID,DeviceTypeID,AuthorizedPaymentProfileID,PaymentMethodID,StartDate,EndDate,PromoCode", "CompanyID,ComporID,RentalPrice,DeliveryFee,Discount,TotalAmount,Status,CreatedDate", company.CompanyID, company.ComporID, rentalPrice, deliveryFee, discount, totalAmount, "Active", DateTime.Now));
+                response.TotalAmount += totalAmount;
             }
             return response;
         }
